@@ -89,30 +89,30 @@ namespace FenteRex
                             {
                                 Width = Convert.ToInt32(ControlInfo.Element("width").Value),
                                 Height = Convert.ToInt32(ControlInfo.Element("height").Value),
-                                BackgroundColor = Convert.ToString(ControlInfo.Element("backgroundcolor").Value),
-                                BorderColor = Convert.ToString(ControlInfo.Element("bordercolor").Value),
+                                BackgroundColor = ControlInfo.Element("backgroundcolor").Value,
+                                BorderColor = ControlInfo.Element("bordercolor").Value,
                                 BorderWidth = Convert.ToInt32(ControlInfo.Element("borderwidth").Value),
                                 NumberOfImages = Convert.ToInt32(ControlInfo.Element("numberofimages").Value),
-                                Image1URL = Convert.ToString(ControlInfo.Element("image1url").Value),
-                                Image1Text = Convert.ToString(ControlInfo.Element("image1text").Value),
-                                Image2URL = Convert.ToString(ControlInfo.Element("image2url").Value),
-                                Image2Text = Convert.ToString(ControlInfo.Element("image2text").Value),
-                                Image3URL = Convert.ToString(ControlInfo.Element("image3url").Value),
-                                Image3Text = Convert.ToString(ControlInfo.Element("image3text").Value),
-                                Image4URL = Convert.ToString(ControlInfo.Element("image4url").Value),
-                                Image4Text = Convert.ToString(ControlInfo.Element("image4text").Value),
-                                Image5URL = Convert.ToString(ControlInfo.Element("image5url").Value),
-                                Image5Text = Convert.ToString(ControlInfo.Element("image5text").Value),
-                                Image6URL = Convert.ToString(ControlInfo.Element("image6url").Value),
-                                Image6Text = Convert.ToString(ControlInfo.Element("image6text").Value),
-                                Image7URL = Convert.ToString(ControlInfo.Element("image7url").Value),
-                                Image7Text = Convert.ToString(ControlInfo.Element("image7text").Value),
-                                Image8URL = Convert.ToString(ControlInfo.Element("image8url").Value),
-                                Image8Text = Convert.ToString(ControlInfo.Element("image8text").Value),
-                                Image9URL = Convert.ToString(ControlInfo.Element("image9url").Value),
-                                Image9Text = Convert.ToString(ControlInfo.Element("image9text").Value),
-                                Image10URL = Convert.ToString(ControlInfo.Element("image10url").Value),
-                                Image10Text = Convert.ToString(ControlInfo.Element("image10text").Value),
+                                Image1URL = ControlInfo.Element("image1url").Value,
+                                Image1Text = ControlInfo.Element("image1text").Value,
+                                Image2URL = ControlInfo.Element("image2url").Value,
+                                Image2Text = ControlInfo.Element("image2text").Value,
+                                Image3URL = ControlInfo.Element("image3url").Value,
+                                Image3Text = ControlInfo.Element("image3text").Value,
+                                Image4URL = ControlInfo.Element("image4url").Value,
+                                Image4Text = ControlInfo.Element("image4text").Value,
+                                Image5URL = ControlInfo.Element("image5url").Value,
+                                Image5Text = ControlInfo.Element("image5text").Value,
+                                Image6URL = ControlInfo.Element("image6url").Value,
+                                Image6Text = ControlInfo.Element("image6text").Value,
+                                Image7URL = ControlInfo.Element("image7url").Value,
+                                Image7Text = ControlInfo.Element("image7text").Value,
+                                Image8URL = ControlInfo.Element("image8url").Value,
+                                Image8Text = ControlInfo.Element("image8text").Value,
+                                Image9URL = ControlInfo.Element("image9url").Value,
+                                Image9Text = ControlInfo.Element("image9text").Value,
+                                Image10URL = ControlInfo.Element("image10url").Value,
+                                Image10Text = ControlInfo.Element("image10text").Value,
                             }).ToList();
 
                 // Only the first ControlInfo element is used. A document without one throws here.
@@ -132,8 +132,8 @@ namespace FenteRex
 
                 // The outer grid takes the full size, and its background becomes the border colour
                 // seen around the centred inner grid.
-                LayoutRoot.Width = Convert.ToInt32(controlinfo.Width);
-                LayoutRoot.Height = Convert.ToInt32(controlinfo.Height);
+                LayoutRoot.Width = controlinfo.Width;
+                LayoutRoot.Height = controlinfo.Height;
 
                 // The inner grid is inset by the border on both sides. Example: an 800 by 300
                 // control with a border of 5 gives a 790 by 290 inner grid.
@@ -151,10 +151,10 @@ namespace FenteRex
                     // Colours are expected as "#AARRGGBB": alpha at index 1, red at 3, green at 5,
                     // blue at 7, each as two hex digits. A shorter string or non-hex digits throw,
                     // and the catch falls back to opaque black.
-                    bytesRed = Convert.ToByte(Int32.Parse(list[0].BackgroundColor.ToString().Substring(3, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
-                    bytesGreen = Convert.ToByte(Int32.Parse(list[0].BackgroundColor.ToString().Substring(5, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
-                    bytesBlue = Convert.ToByte(Int32.Parse(list[0].BackgroundColor.ToString().Substring(7, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
-                    bytesOpacity = Convert.ToByte(Int32.Parse(list[0].BackgroundColor.ToString().Substring(1, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
+                    bytesRed = Convert.ToByte(Int32.Parse(list[0].BackgroundColor.Substring(3, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
+                    bytesGreen = Convert.ToByte(Int32.Parse(list[0].BackgroundColor.Substring(5, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
+                    bytesBlue = Convert.ToByte(Int32.Parse(list[0].BackgroundColor.Substring(7, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
+                    bytesOpacity = Convert.ToByte(Int32.Parse(list[0].BackgroundColor.Substring(1, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
 
                     colorBackground = System.Windows.Media.Color.FromArgb(bytesOpacity, bytesRed, bytesGreen, bytesBlue);
 
@@ -354,10 +354,10 @@ namespace FenteRex
                 try
                 {
                     // Border colour uses the same "#AARRGGBB" layout as the background.
-                    bytesBorderRed = Convert.ToByte(Int32.Parse(list[0].BorderColor.ToString().Substring(3, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
-                    bytesBorderGreen = Convert.ToByte(Int32.Parse(list[0].BorderColor.ToString().Substring(5, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
-                    bytesBorderBlue = Convert.ToByte(Int32.Parse(list[0].BorderColor.ToString().Substring(7, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
-                    bytesBorderOpacity = Convert.ToByte(Int32.Parse(list[0].BorderColor.ToString().Substring(1, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
+                    bytesBorderRed = Convert.ToByte(Int32.Parse(list[0].BorderColor.Substring(3, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
+                    bytesBorderGreen = Convert.ToByte(Int32.Parse(list[0].BorderColor.Substring(5, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
+                    bytesBorderBlue = Convert.ToByte(Int32.Parse(list[0].BorderColor.Substring(7, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
+                    bytesBorderOpacity = Convert.ToByte(Int32.Parse(list[0].BorderColor.Substring(1, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
 
                     colorBorder = System.Windows.Media.Color.FromArgb(bytesBorderOpacity, bytesBorderRed, bytesBorderGreen, bytesBorderBlue);
 
