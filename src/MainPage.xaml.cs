@@ -142,9 +142,6 @@ namespace FenteRex
 
                 // backgroundcolor
                 Byte bytesRed, bytesGreen, bytesBlue, bytesOpacity;
-                Color colorBackground;
-                System.Windows.Media.Brush brushBackground;
-                System.Windows.Media.Brush brushBackgroundError;
 
                 try
                 {
@@ -156,16 +153,12 @@ namespace FenteRex
                     bytesBlue = Convert.ToByte(Int32.Parse(list[0].BackgroundColor.Substring(7, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
                     bytesOpacity = Convert.ToByte(Int32.Parse(list[0].BackgroundColor.Substring(1, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
 
-                    colorBackground = System.Windows.Media.Color.FromArgb(bytesOpacity, bytesRed, bytesGreen, bytesBlue);
-
-                    brushBackground = new SolidColorBrush(colorBackground);
-                    gridMain.Background = brushBackground;
+                    gridMain.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bytesOpacity, bytesRed, bytesGreen, bytesBlue));
                 }
                 catch
                 {
                     //Default Color
-                    brushBackgroundError = new SolidColorBrush(Color.FromArgb(255, 0, 0, 0));
-                    gridMain.Background = brushBackgroundError;
+                    gridMain.Background = new SolidColorBrush(Color.FromArgb(255, 0, 0, 0));
                 }
 
                 // Panels beyond the requested count are collapsed. The click handlers check
@@ -347,9 +340,7 @@ namespace FenteRex
 
                 //bordercolor
                 Byte bytesBorderRed, bytesBorderGreen, bytesBorderBlue, bytesBorderOpacity;
-                Color colorBorder;
                 System.Windows.Media.Brush brushBorder;
-                System.Windows.Media.Brush brushBorderError;
 
                 try
                 {
@@ -359,9 +350,7 @@ namespace FenteRex
                     bytesBorderBlue = Convert.ToByte(Int32.Parse(list[0].BorderColor.Substring(7, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
                     bytesBorderOpacity = Convert.ToByte(Int32.Parse(list[0].BorderColor.Substring(1, 2), System.Globalization.NumberStyles.AllowHexSpecifier));
 
-                    colorBorder = System.Windows.Media.Color.FromArgb(bytesBorderOpacity, bytesBorderRed, bytesBorderGreen, bytesBorderBlue);
-
-                    brushBorder = new SolidColorBrush(colorBorder);
+                    brushBorder = new SolidColorBrush(System.Windows.Media.Color.FromArgb(bytesBorderOpacity, bytesBorderRed, bytesBorderGreen, bytesBorderBlue));
                     LayoutRoot.Background = brushBorder;
 
                     // Dividers take the border colour so that each tab edge matches the frame.
@@ -379,8 +368,7 @@ namespace FenteRex
                 catch
                 {
                     //Default Color
-                    brushBorderError = new SolidColorBrush(Color.FromArgb(255, 50, 50, 50));
-                    LayoutRoot.Background = brushBorderError;
+                    LayoutRoot.Background = new SolidColorBrush(Color.FromArgb(255, 50, 50, 50));
                 }
 
                 // Fill stretches each picture to the panel size and ignores its aspect ratio.
@@ -395,14 +383,9 @@ namespace FenteRex
                 imgNine.Stretch = Stretch.Fill;
                 imgTen.Stretch = Stretch.Fill;
 
-                Int32 X = 0;
-                Int32 Y = 0;
-                Int32 W = Convert.ToInt32(gridMain.Width);
-                Int32 H = Convert.ToInt32(gridMain.Height);
-
                 // Clipping to the inner grid's own bounds hides the parts of slid panels that
                 // extend past the right edge. Without it they would spill over the border.
-                rgGrid.Rect = new Rect(X, Y, W, H);
+                rgGrid.Rect = new Rect(0, 0, gridMain.Width, gridMain.Height);
             }
             catch
             {
