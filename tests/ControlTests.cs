@@ -57,7 +57,7 @@ namespace FenteRex.Tests
             return Numbers.Take(5).Select(number => Find<TranslateTransform>(root, "tfGrid" + number).X).ToArray();
         }
 
-        // The jobs.
+        // Settings from the page, pictures and captions, tabs.
 
         [Fact]
         public void SettingsFromThePageSizeAndColourTheControl()
@@ -107,7 +107,7 @@ namespace FenteRex.Tests
             Assert.Equal(new double[] { 0, 0, 0, 665, 665 }, Slides(root));
         }
 
-        // The rules and error paths that the jobs rest on.
+        // Clamps, colour fallbacks, missing settings and the image count.
 
         [Theory]
         [InlineData(100, 100, -3, 500, 150, 500, 150)]
